@@ -1,0 +1,11 @@
+namespace n_language
+{    public enum LanguageSel
+    {
+        /// <summary>
+        /// NoneInit is the zero value, so an unset LanguageSel holds it.
+        /// </summary>
+        NoneInit,
+        English,
+        Chinese,
+    }
+}
