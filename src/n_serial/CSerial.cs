@@ -40,6 +40,7 @@ namespace n_serial
         InOpen,
         InClose,
         InWork,
+        Stop,
     }
 
 }

@@ -55,7 +55,7 @@ namespace n_serial {
         public string read_message;
         public string write_message;
         public bool strart_write = false;
-        public SerialDataType data_type = SerialDataType.H;
+        public SerialDataType data_type = SerialDataType.Hex;
         public int index = 0;
         public int deal_index = 0;
 
