@@ -5,12 +5,12 @@ namespace n_language
     /// </summary>
     public class Clanguage
     {
-        public static string ls_contact = "Contact ";
-        public static string ls_us = "US ";
-        public static string ls_get = "Get ";
-        public static string ls_source = "Source ";
-        public static string ls_code = "Code";
-        public static string ls_we_chat = "WeChat";
+        public static string ls_contact, ls_us, ls_get, ls_source, ls_code, ls_we_chat;
+
+        static Clanguage()
+        {
+            sel_language(LanguageSel.English);
+        }
 
         /// <summary>
         /// Chinese gives the Chinese strings; any other value gives English.
