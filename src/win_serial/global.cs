@@ -55,6 +55,8 @@ namespace win_serial
         /// </summary>
         public bool create_xml(string file)
         {
+            // Cleared first so a failed attempt leaves it false.
+            save_is_ok = false;
             try
             {
                 XmlDocument xml = new System.Xml.XmlDocument();
@@ -216,8 +218,9 @@ namespace win_serial
                 string[] s = new string[dgv.ColumnCount];
                 foreach (XmlNode xmlNode in rootElement.SelectNodes("descendant::" + s_action_node))
                 {
-                    // s is shared across nodes and not cleared, so a field missing from one node
-                    // keeps the value from the previous node.
+                    // s is emptied for each node, so a field missing from a node is left empty.
+                    for (int k = 0; k < s.Length; k++)
+                        s[k] = "";
                     foreach (XmlElement item in xmlNode)
                     {
                         if (item.Name == s_id_element)
