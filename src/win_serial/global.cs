@@ -71,8 +71,8 @@ namespace win_serial
                     {
                         // Each key must be a valid XML element name or CreateElement throws and
                         // nothing is saved.
-                        XmlElement element1 = xml.CreateElement(key[i].ToString());
-                        element1.InnerText = value[i].ToString();
+                        XmlElement element1 = xml.CreateElement(key[i]);
+                        element1.InnerText = value[i];
                         node1.AppendChild(element1);
                     }
                 }
